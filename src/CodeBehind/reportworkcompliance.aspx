@@ -365,6 +365,20 @@
                                             
                                             </tr>
                                             <tr>
+                                                <td style="text-align: left;"><b>Report : </b></td><td align="left">
+                                                    <select id="hdndropid" runat="server" class="form-control"><option value="1">By Month</option><option value="2">By Week</option></select>
+                                                </td>
+                                            </tr>
+                                            <tr>
+                                                <td style="text-align: left;"><b>Month : </b></td><td align="left"><input type="text" id="hdnMonth" runat="server" class="form-control" /></td>
+                                            </tr>
+                                            <tr>
+                                                <td style="text-align: left;"><b>Year : </b></td><td align="left"><input type="text" id="hdnYear" runat="server" class="form-control" /></td>
+                                            </tr>
+                                            <tr>
+                                                <td style="text-align: left;"><b>Week : </b></td><td align="left"><input type="text" id="hdnWeek" runat="server" class="form-control" /></td>
+                                            </tr>
+                                            <tr>
                                             <td colspan="4" align="centre">
                                                     <div style="width: 100%; text-align: center; font-size: 10pt; margin-top: 5px; margin-bottom: 5px;">
                                                     <center>
@@ -403,10 +417,18 @@
                                             </table>
                                    
                                
-                                <input type="hidden" id="Hidden1" runat="server" />
-                                <input type="hidden" id="Hidden2" runat="server" />
-                                <input type="hidden" id="Hidden3" runat="server" />
-                                <input type="hidden" id="Hidden4" runat="server" />
+                                <input type="hidden" id="hdvrole" runat="server" />
+                                <input type="hidden" id="hdvulb" runat="server" />
+                                <input type="hidden" id="hdvUserId" runat="server" />
+                                <input type="hidden" id="hdndeptid" runat="server" />
+                                <input type="hidden" id="hdnreportfrom" runat="server" />
+                                <div id="div_show" runat="server" visible="false">
+                                    <asp:Label ID="lblloginrole" runat="server"></asp:Label>
+                                    <asp:Label ID="lblloginulb" runat="server"></asp:Label>
+                                    <asp:Label ID="lblmonth" runat="server"></asp:Label>
+                                    <asp:Label ID="lblyear" runat="server"></asp:Label>
+                                    <asp:Label ID="lblcurweek" runat="server"></asp:Label>
+                                </div>
                                 
                             </div>
                               

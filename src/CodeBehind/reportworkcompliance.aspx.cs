@@ -178,6 +178,16 @@ namespace ulbempworkplan
             objCSVReport.GetCSVReport();
         }
 
+        protected void linkDownload_Click(object sender, EventArgs e)
+        {
+            objCSVReport.GetCSVReport();
+        }
+
+        protected void linkLogout_Click(object sender, EventArgs e)
+        {
+            Response.Redirect("logout.aspx");
+        }
+
         protected void btnShow_Click(object sender, EventArgs e)
         {
             StringBuilder objData = new StringBuilder();
@@ -239,7 +249,7 @@ namespace ulbempworkplan
                     {
 
                         dt = new DataTable();
-                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(hdnUlbId.Value) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
+                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
@@ -295,7 +305,7 @@ namespace ulbempworkplan
                     if (hdndropid.Value == "2")
                     {
                         dt = new DataTable();
-                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(hdnUlbId.Value) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
+                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
                             objData.Append("\r\n");
