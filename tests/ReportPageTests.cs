@@ -12,10 +12,10 @@ public class TestData
         delete from tbl_WorkCompliance where WorkYear = 2001;
         insert into ULB_ULBMaster values ('T1','Test One','TD1'),('T2','Test Two','TD1'),('T3','Test Three','TD1'),('T4','Test Four','TD2');
         insert into tbl_ULBMapping values ('T1','TB1'),('T2','TB1'),('T3','TB2'),('T4','TB1');
-        insert into tbl_UserLogin values ('t1','test-region','pw','5','T1','R','TD1','TB1'),
-            ('t2','test-ulb','pw','5','T3','U','',''),('t3','test-mwwn','pw','9','T1','','','');
+        insert into tbl_UserLogin values ('t1','test-region',crypt('pw',gen_salt('bf')),'5','T1','R','TD1','TB1'),
+            ('t2','test-ulb',crypt('pw',gen_salt('bf')),'5','T3','U','',''),('t3','test-mwwn',crypt('pw',gen_salt('bf')),'9','T1','','','');
         insert into tbl_WorkCompliance (ULB_ID,WorkDate,WorkMonth,WorkYear,WeekNo,StaffName,WorkCompliance) values
-            ('T1','2001-03-05',3,2001,1,'Asha','Drains cleaned'),('T2','2001-03-06',3,2001,1,'Bala','Roads swept'),
+            ('T1','2001-03-05',3,2001,1,'Asha','Drains cleaned, ""desilted""'),('T2','2001-03-06',3,2001,1,'Bala','Roads swept'),
             ('T1','2001-03-13',3,2001,2,'Chitra','Lights fixed'),('T2','2001-03-14',3,2001,2,'Dev','Bins emptied'),
             ('T1','2001-04-02',4,2001,1,'Esha','Taxes billed');");
 }
@@ -78,7 +78,7 @@ public class ReportPageTests : IClassFixture<TestData>
         await browser.Post(("ddlULB", "T1"), ("hdndropid", "1"), ("hdnMonth", "3"), ("hdnYear", "2001"), ("hdnWeek", ""), ("btnShow", "Show"));
         var csv = await browser.Post(("ddlULB", "T1"), ("hdndropid", "1"), ("btnExprotExcel.x", "9"), ("btnExprotExcel.y", "9"));
         Assert.Equal("attachment", browser.Response.Content.Headers.ContentDisposition?.DispositionType);
-        Assert.Equal(Header + "\r\nTest One,05-Mar-2001,3,1,Asha,,,,,,,Drains cleaned\r\nTest One,13-Mar-2001,3,2,Chitra,,,,,,,Lights fixed", csv);
+        Assert.Equal(Header + "\r\nTest One,05-Mar-2001,3,1,Asha,,,,,,,\"Drains cleaned, \"\"desilted\"\"\"\r\nTest One,13-Mar-2001,3,2,Chitra,,,,,,,Lights fixed", csv);
     }
 
     [Fact]

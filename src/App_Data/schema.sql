@@ -6,6 +6,9 @@ create table if not exists tblweekdate (weeknumber int not null, datefrom date n
 create table if not exists tbl_UserLogin (
     UserId varchar(50) primary key, LoginName varchar(100) not null unique, Password varchar(100) not null,
     Role varchar(20) not null, ULB varchar(20) not null, RoleType varchar(20), Region varchar(20), RoleBlockName varchar(50));
+-- Password holds a bcrypt hash; a password kept in plain text from before is hashed once.
+create extension if not exists pgcrypto;
+update tbl_UserLogin set Password = crypt(Password, gen_salt('bf', 10)) where Password not like '$2_$%';
 
 create table if not exists tbl_WorkCompliance (
     Id serial primary key, ULB_ID varchar(20) not null, WorkDate date not null,

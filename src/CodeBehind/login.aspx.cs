@@ -19,8 +19,8 @@ namespace ulbempworkplan
                 lblMessage.Text = "Enter the login name and the password.";
                 return;
             }
-            DataTable dt = objDB.GetDS("select * from tbl_UserLogin where LoginName='" + SqlText(txtLoginName.Text) + "' and Password='" + SqlText(txtPassword.Text) + "'").Tables[0];
-            if (dt.Rows.Count == 0)
+            DataTable dt = objDB.GetDS("select * from tbl_UserLogin where LoginName='" + SqlText(txtLoginName.Text) + "'").Tables[0];
+            if (dt.Rows.Count == 0 || !BCrypt.Net.BCrypt.Verify(txtPassword.Text, dt.Rows[0]["Password"].ToString()))
             {
                 lblMessage.Text = "Wrong login name or password.";
                 return;

@@ -28,6 +28,7 @@ namespace ulbempworkplan
                     hdvrole.Value = Session["Role"].ToString();
                     hdvulb.Value = Session["ULB"].ToString();
                     hdvUserId.Value = Session["USERID"].ToString();
+                    lblloginrole.Text = hdvrole.Value;
 
                     lblUser.Text = Session["LOGINNAME"].ToString();
                     if (hdvrole.Value == "9")
@@ -69,6 +70,13 @@ namespace ulbempworkplan
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+        private static void CsvText(DataTable table)
+        {
+            foreach (DataRow row in table.Rows)
+                foreach (DataColumn column in table.Columns)
+                    if (row[column] is string value && value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+                        row[column] = "\"" + value.Replace("\"", "\"\"") + "\"";
         }
         public void Bind_ddlULB()
         {
@@ -151,6 +159,7 @@ namespace ulbempworkplan
 
             dt = new DataTable();
             dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role='" + SqlText(lblloginrole.Text) + "',@mwwnulb='" + SqlText(hdndeptid.Value) + "',@ulb='"+ SqlText(lblloginulb.Text)+ "',@month='" + SqlText(lblmonth.Text) + "',@year='" + SqlText(lblyear.Text)+ "' ,@week='" + SqlText(lblcurweek.Text) + "'").Tables[0];
+            CsvText(dt);
             for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
             {
                 objData.Append("\r\n");
@@ -222,6 +231,7 @@ namespace ulbempworkplan
                     {
                         dt = new DataTable();
                         dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) +  "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + 0 + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
+                        CsvText(dt);
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
@@ -250,6 +260,7 @@ namespace ulbempworkplan
 
                         dt = new DataTable();
                         dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
+                        CsvText(dt);
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
@@ -280,6 +291,7 @@ namespace ulbempworkplan
                     {
                         dt = new DataTable();
                         dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + 0 + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
+                        CsvText(dt);
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
@@ -306,6 +318,7 @@ namespace ulbempworkplan
                     {
                         dt = new DataTable();
                         dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
+                        CsvText(dt);
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
                             objData.Append("\r\n");
