@@ -157,8 +157,7 @@ namespace ulbempworkplan
                     objData.Append(Columnheaders[i] + ",");
             }
 
-            dt = new DataTable();
-            dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role='" + SqlText(lblloginrole.Text) + "',@mwwnulb='" + SqlText(hdndeptid.Value) + "',@ulb='"+ SqlText(lblloginulb.Text)+ "',@month='" + SqlText(lblmonth.Text) + "',@year='" + SqlText(lblyear.Text)+ "' ,@week='" + SqlText(lblcurweek.Text) + "'").Tables[0];
+            dt = objDB.GetDS("exec WorkComplianceReport @role='" + SqlText(lblloginrole.Text) + "',@mwwnulb='" + SqlText(hdndeptid.Value) + "',@ulb='"+ SqlText(lblloginulb.Text)+ "',@month='" + SqlText(lblmonth.Text) + "',@year='" + SqlText(lblyear.Text)+ "' ,@week='" + SqlText(lblcurweek.Text) + "'").Tables[0];
             CsvText(dt);
             for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
             {
@@ -229,8 +228,7 @@ namespace ulbempworkplan
                 {
                     if (hdndropid.Value == "1")
                     {
-                        dt = new DataTable();
-                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) +  "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + 0 + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
+                        dt = objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) +  "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + 0 + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
                         CsvText(dt);
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
@@ -258,8 +256,7 @@ namespace ulbempworkplan
                     if (hdndropid.Value == "1")
                     {
 
-                        dt = new DataTable();
-                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
+                        dt = objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + 0 + "'").Tables[0];
                         CsvText(dt);
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
@@ -289,8 +286,7 @@ namespace ulbempworkplan
                 {
                     if (hdndropid.Value == "2")
                     {
-                        dt = new DataTable();
-                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + 0 + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
+                        dt = objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + 0 + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
                         CsvText(dt);
 
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
@@ -316,8 +312,7 @@ namespace ulbempworkplan
                 {
                     if (hdndropid.Value == "2")
                     {
-                        dt = new DataTable();
-                        dt = (DataTable)objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
+                        dt = objDB.GetDS("exec WorkComplianceReport @role ='" + SqlText(lblloginrole.Text) + "',@mwwnulb ='" + SqlText(hdndeptid.Value) + "',@ulb ='" + SqlText(ddlULB.SelectedValue) + "',@month ='" + SqlText(hdnMonth.Value) + "',@year ='" + SqlText(hdnYear.Value) + "',@week ='" + SqlText(hdnWeek.Value) + "'").Tables[0];
                         CsvText(dt);
                         for (int i = 0; (i <= (dt.Rows.Count - 1)); i++)
                         {
