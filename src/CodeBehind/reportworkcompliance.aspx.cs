@@ -118,8 +118,8 @@ namespace ulbempworkplan
         private void SetInitialRow()
         {
             
-            lblloginrole.Text = hdvrole.Value.ToString();
-            lblloginulb.Text = hdvulb.Value.ToString();
+            lblloginrole.Text = hdvrole.Value;
+            lblloginulb.Text = hdvulb.Value;
             lblmonth.Text = DateTime.Now.Month.ToString();
             int curyear = DateTime.Now.Year;
             lblyear.Text = curyear.ToString();
